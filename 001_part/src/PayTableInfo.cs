@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PayTableInfo {
+	
+	public int indicePagePayTable;
+	public Camera mainCamera;
+	public GameObject[] payTablePage;
+	
+	public GameObject setaBackPage;
+	
+}

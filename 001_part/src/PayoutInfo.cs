@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class PayoutInfo {
+
+	public int amount;
+	public int ID;
+}

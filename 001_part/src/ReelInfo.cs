@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ReelInfo {
+	public GameObject reel;
+	public SlotInfo[] slotOrder;
+	public bool spinning;
+	
+	[HideInInspector]
+	public float targetPosition;
+	
+}

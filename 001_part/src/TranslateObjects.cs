@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TranslateObjects {
+	
+	public string name;
+	public TextMesh textTranslate;
+}
