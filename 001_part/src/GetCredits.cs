@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -147,7 +147,7 @@ double vlrDeltaTime;
 		
 		// Snap to coins once RetiraPontoDouble gives the same text for both, or once the count
 		// overshoots, so the display ends exactly on the total.
-		if (RetiraPontoDouble(fluxCoins) == RetiraPontoDouble(coins) && fluxCoins != coins ||
+		if (UserData.RetiraPontoDouble(fluxCoins) == UserData.RetiraPontoDouble(coins) && fluxCoins != coins ||
 			fluxCoins > coins) {
 			fluxCoins = coins;
 		}
@@ -272,7 +272,7 @@ public void AddExperience(float amount){
 public void UpdateUserInfo () {
 
 	if (textCoin != null){
-		textCoin.text = RetiraPontoDouble(fluxCoins);}
+		textCoin.text = UserData.RetiraPontoDouble(fluxCoins);}
 		
 	if (textVlrAcumulado1 != null){
 		// n2 gives two decimals with group separators in the current culture, so 1234.5 shows as

@@ -59,7 +59,8 @@ using System;
 		BonusRoletaClick,
 		BonusFeiticeiraClick,
 		BonusToGame,
-		BonusDobraClick
+		BonusDobraClick,
+		BonusDobraSair
 	}
 
 	[HideInInspector]

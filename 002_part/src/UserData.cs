@@ -124,7 +124,7 @@ public class UserData : MonoBehaviour
 		}
 	}
 
-	string RetiraPontoDouble(double valor)
+	public static string RetiraPontoDouble(double valor)
 	{
 		string strRetorno = string.Empty;
 		// Keeps the characters before the first '.', e.g. 1234.56 gives "1234".
