@@ -34,6 +34,8 @@ public class GetCredits : MonoBehaviour
 	
 	// Use this for initialization
 	public virtual void  Start (){
+		gameId = Application.platform == RuntimePlatform.IPhonePlayer ? iosGameId : androidGameId;
+		Advertisement.Initialize(gameId);
 	}
 	
 	// Update is called once per frame
@@ -150,9 +152,9 @@ public class GetCredits : MonoBehaviour
 	public virtual void  CollectFreeCoins (){
 		if(Application.internetReachability==NetworkReachability.NotReachable)
 		{
-			if(PlayerPrefs.GetString("LanguageSelected") == "BR"){
+			if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
 				MostrarMsg("Você não possui conexão com a Internet no momento!");
-			}else if(PlayerPrefs.GetString("LanguageSelected") == "US"){
+			}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 				MostrarMsg("You do not currently have an Internet connection!");
 			}
 		}else if(textDateTimeOnline != null){
@@ -177,9 +179,9 @@ public class GetCredits : MonoBehaviour
 			}
 			
 			if(actualDateTimeOnline == string.Empty){
-				if(PlayerPrefs.GetString("LanguageSelected") == "BR"){
+				if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
 					MostrarMsg("Não foi possível validar a data,\nse o problema persistir, avise-nos!");
-				}else if(PlayerPrefs.GetString("LanguageSelected") == "US"){
+				}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 					MostrarMsg("Could not validate date,\nand if problem persists, let me know!");
 				}
 			}else{
@@ -191,15 +193,15 @@ public class GetCredits : MonoBehaviour
 					long temp;
 					
 					if(timeDifference.TotalHours < hoursBetweenCollection){
-						if(PlayerPrefs.GetString("LanguageSelected") == "BR"){
+						if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
 							MostrarMsg("Crédito diário já utilizado!" + "\nFaltam: " + GetTimeStamp(hoursBetweenCollection, timeDifference));
-						}else if(PlayerPrefs.GetString("LanguageSelected") == "US"){
+						}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 							MostrarMsg("Daily coins already used! Remain: " + GetTimeStamp(hoursBetweenCollection, timeDifference));
 						}
 					}else if(((UserData2)scriptUserData.GetComponent(typeof(UserData2))).coins >= 5000){
-						if(PlayerPrefs.GetString("LanguageSelected") == "BR"){
+						if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
 							MostrarMsg("Crédito deve ser menor que 5000!");
-						}else if(PlayerPrefs.GetString("LanguageSelected") == "US"){
+						}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 							MostrarMsg("Coins must be less than 5000!");
 						}
 					}else{
@@ -211,17 +213,17 @@ public class GetCredits : MonoBehaviour
 						PlayerPrefs.SetString("LastCollection", "" + temp);
 					}
 				}catch(System.Exception){
-					if(PlayerPrefs.GetString("LanguageSelected") == "BR"){
+					if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
 						MostrarMsg("Ocorreu um erro ao tentar resgatar os créditos.\nSe o problema persistir, avise-nos!");
-					}else if(PlayerPrefs.GetString("LanguageSelected") == "US"){
+					}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 						MostrarMsg("There was an error while trying to redeem the coins.\nIf the problem persists, let me know!");
 					}
 				}
 			}
 		}else{
-			if(PlayerPrefs.GetString("LanguageSelected") == "BR"){
+			if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
 				MostrarMsg("Campo da data não configurado!");
-			}else if(PlayerPrefs.GetString("LanguageSelected") == "US"){
+			}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 				MostrarMsg("Field date not supported!");
 			}
 		}
@@ -282,9 +284,9 @@ public class GetCredits : MonoBehaviour
 				Debug.Log ("Ad skipped. Son, I am dissapointed in you");
 				break;
 			case ShowResult.Failed:
-				if(showMsgSkipAds) if(PlayerPrefs.GetString("LanguageSelected") == "BR"){
+				if(showMsgSkipAds) if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
 					MostrarMsg("Algum erro aconteceu. Avise o suporte técnico!");
-				}else if(PlayerPrefs.GetString("LanguageSelected") == "US"){
+				}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 					MostrarMsg("Some mistake happened. Notify Technical Support!");
 				}
 				Debug.Log ("I swear this has never happened to me before");

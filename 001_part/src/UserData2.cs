@@ -271,6 +271,10 @@ public void AddExperience(float amount){
 
 public void UpdateUserInfo () {
 
+	dateOnline = DateTime.Now.ToString();
+	if (textDateTimeOnline != null){
+		textDateTimeOnline.text = dateOnline;}
+
 	if (textCoin != null){
 		textCoin.text = UserData.RetiraPontoDouble(fluxCoins);}
 		
