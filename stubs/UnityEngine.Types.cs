@@ -16,8 +16,6 @@ namespace UnityEngine
 
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 
-		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
-
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 	}
 
@@ -127,7 +125,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended, Canceled }
 
 	public enum KeyCode { Escape, LeftShift, RightShift }
 
@@ -258,9 +256,9 @@ namespace UnityEngine
 		static T Get<T>(string key, T none) => values.TryGetValue(key, out object value) && value is T found ? found : none;
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{

@@ -101,12 +101,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>Runs the routine to its first yield at once; the frame loop resumes it.</summary>
-		public object StartCoroutine(IEnumerator routine)
+		public void StartCoroutine(IEnumerator routine)
 		{
 			Routine started = new Routine { steps = routine };
 			if (started.Step())
 				routines.Add(started);
-			return started;
 		}
 
 		public static void print(object message) => Debug.Log(message);
@@ -209,12 +208,9 @@ namespace UnityEngine
 	public static class Time
 	{
 		internal static double clock;
+		internal static int frameCount;
 
 		public static float deltaTime { get; internal set; }
-
-		public static float time => (float)clock;
-
-		public static int frameCount { get; internal set; }
 	}
 }
 

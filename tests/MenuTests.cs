@@ -119,10 +119,19 @@ public class MenuTests : Cena
 	}
 
 	[Fact]
-	public void Menu_on_android_escape_quits_right_shift_swallows_the_frame_and_left_shift_blocks_touches()
+	public void Menu_on_android_a_held_touch_clicks_once_escape_quits_right_shift_swallows_the_frame_and_left_shift_blocks_touches()
 	{
-		Cmd("android", "pref Coins 10");
+		Cmd("android");
 		Abrir("Menu");
+		for (int i = 0; i < 2; i++)
+		{
+			Input.touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(Obj("PlayGame").transform.position.x, 0) });
+			Program.Frames(1);
+		}
+		Assert.Contains("Não foi possível carregar seus dados. [Ok]", saida.ToString());
+		Assert.DoesNotContain("avise-nos", saida.ToString());
+
+		PlayerPrefs.SetString("Coins", "10");
 		Input.keys.Add(KeyCode.RightShift);
 		Cmd("key Escape");
 		Assert.False(Application.quitRequested);
