@@ -60,10 +60,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value)
 		{
 			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
-			{
-				MethodInfo method = behaviour.Method(methodName);
-				method?.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null);
-			}
+				behaviour.Call(methodName, value);
 		}
 	}
 
@@ -113,7 +110,12 @@ namespace UnityEngine
 		internal MethodInfo Method(string name) =>
 			GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
-		internal void Call(string name) => Method(name)?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
+		/// <summary>Calls the named method where this class has one, passing value where it takes a parameter.</summary>
+		internal void Call(string name, object value = null)
+		{
+			MethodInfo method = Method(name);
+			method?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : new[] { value }, null);
+		}
 
 		/// <summary>Runs the Invokes that are due and resumes the routines whose wait has passed.</summary>
 		internal void Tick()
