@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 
@@ -127,15 +128,15 @@ public class UserData : MonoBehaviour
 	public static string RetiraPontoDouble(double valor)
 	{
 		string strRetorno = string.Empty;
-		// Keeps the characters before the first '.', e.g. 1234.56 gives "1234".
-		for (int i = 0; i < valor.ToString().Length; i++)
+		// Keeps the characters before the first '.' of the invariant text, e.g. 1234.56 gives "1234".
+		for (int i = 0; i < valor.ToString(CultureInfo.InvariantCulture).Length; i++)
 		{
-			if(valor.ToString()[i] == '.')
+			if(valor.ToString(CultureInfo.InvariantCulture)[i] == '.')
 			{
 				break;
 			}
 
-			strRetorno = strRetorno + valor.ToString()[i];
+			strRetorno = strRetorno + valor.ToString(CultureInfo.InvariantCulture)[i];
 		}
 
 		return strRetorno;
