@@ -161,6 +161,7 @@ double vlrDeltaTime;
 		// Each frame removes one hundredth of the amount it had when payout started, so it reaches
 		// 0 in about 100 frames. For example, 800 drops by 8 per frame.
 		vlrAcumulado1 = Mathf.MoveTowards((float)vlrAcumulado1, 0, (float)(speedPagarVlrAcumulado1/100));
+		PlayerPrefs.SetFloat("VlrAcumulado1", (float)vlrAcumulado1);
 		
 		// MoveTowards lands exactly on 0, so this flag does clear.
 		if (vlrAcumulado1 == 0) {pagarVlrAcumulado1 = false;}else{pagarVlrAcumulado1 = true;}
@@ -168,12 +169,14 @@ double vlrDeltaTime;
 	
 	if (pagarVlrAcumulado2){
 		vlrAcumulado2 = Mathf.MoveTowards((float)vlrAcumulado2, 0, (float)(speedPagarVlrAcumulado2/100));
+		PlayerPrefs.SetFloat("VlrAcumulado2", (float)vlrAcumulado2);
 		
 		if (vlrAcumulado2 == 0) {pagarVlrAcumulado2 = false;}else{pagarVlrAcumulado2 = true;}
 	}
 	
 	if (pagarVlrAcumulado3){
 		vlrAcumulado3 = Mathf.MoveTowards((float)vlrAcumulado3, 0, (float)(speedPagarVlrAcumulado3/100));
+		PlayerPrefs.SetFloat("VlrAcumulado3", (float)vlrAcumulado3);
 		
 		if (vlrAcumulado3 == 0) {pagarVlrAcumulado3 = false;}else{pagarVlrAcumulado3 = true;}
 	}
