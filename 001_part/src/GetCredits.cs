@@ -337,9 +337,8 @@ public class GetCredits : MonoBehaviour
 		// 10m 20s elapsed gives 18 : 49 : 39.
 		int seconds = 59 - timeDeduction.Seconds;
 		int minutes = 59 - timeDeduction.Minutes;
-		// Uses TimeSpan.Hours, the hours part from 0 to 23, so gaps of a day or more are not
-		// counted.
-		int hours = (hoursBetweenCollection-1) - timeDeduction.Hours;
+		// Uses TimeSpan.TotalHours, so whole days elapsed are counted too.
+		int hours = (hoursBetweenCollection-1) - (int)timeDeduction.TotalHours;
 		
 		if(hours < 10){
 			retorno = "0" + hours;
