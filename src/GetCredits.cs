@@ -48,25 +48,25 @@ public class GetCredits : MonoBehaviour
 		//------------------------------------
 		//Trocar cor conforme validacao do ads
 		//------------------------------------
-		if(((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].sprite != null){
+		if(buttonInfo[RetornaIndiceBotao("SeeVideo")].sprite != null){
 			if(AdsIsReady()){
-				((SpriteRenderer)((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].sprite.GetComponent<SpriteRenderer>()).material.color = Color.white;
-                if (((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject != null)
-                    if (((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<Renderer>() != null)
-                        ((Renderer)((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<Renderer>()).material.color = Color.white;
-                    else if (((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<SpriteRenderer>() != null)
-				((SpriteRenderer)((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<SpriteRenderer>()).material.color =  Color.white;
+				buttonInfo[RetornaIndiceBotao("SeeVideo")].sprite.GetComponent<SpriteRenderer>().material.color = Color.white;
+                if (buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject != null)
+                    if (buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<Renderer>() != null)
+                        buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<Renderer>().material.color = Color.white;
+                    else if (buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<SpriteRenderer>() != null)
+				buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<SpriteRenderer>().material.color =  Color.white;
 
-				if(((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].animatorClick != null) ((Behaviour)((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].animatorClick).enabled=true;
+				if(buttonInfo[RetornaIndiceBotao("SeeVideo")].animatorClick != null) buttonInfo[RetornaIndiceBotao("SeeVideo")].animatorClick.enabled=true;
 			}else{
-				((SpriteRenderer)((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].sprite.GetComponent<SpriteRenderer>()).material.color = Color.gray;
-                if (((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject != null)
-                    if (((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<Renderer>() != null)
-                        ((Renderer)((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<Renderer>()).material.color = Color.gray;
-                    else if (((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<SpriteRenderer>() != null)
-				((SpriteRenderer)((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<SpriteRenderer>()).material.color =  Color.gray;
+				buttonInfo[RetornaIndiceBotao("SeeVideo")].sprite.GetComponent<SpriteRenderer>().material.color = Color.gray;
+                if (buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject != null)
+                    if (buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<Renderer>() != null)
+                        buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<Renderer>().material.color = Color.gray;
+                    else if (buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<SpriteRenderer>() != null)
+				buttonInfo[RetornaIndiceBotao("SeeVideo")].textObject.GetComponent<SpriteRenderer>().material.color =  Color.gray;
  				
-				if(((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].animatorClick != null) ((Behaviour)((ButtonInfo[])(buttonInfo))[RetornaIndiceBotao("SeeVideo")].animatorClick).enabled=false;
+				if(buttonInfo[RetornaIndiceBotao("SeeVideo")].animatorClick != null) buttonInfo[RetornaIndiceBotao("SeeVideo")].animatorClick.enabled=false;
 			}
 		}
 	}
@@ -108,22 +108,18 @@ public class GetCredits : MonoBehaviour
 	public virtual void  Click (Vector3 position){
 		// Needs a Camera on this same object; only colliders within 100 units of the camera are
 		// hit.
-		Ray ray = ((Camera)(this).GetComponent<Camera>()).ScreenPointToRay (position);
-		RaycastHit hit =  new RaycastHit();
+		Ray ray = GetComponent<Camera>().ScreenPointToRay (position);
+		RaycastHit hit;
 		if (Physics.Raycast (ray, out hit, 100)) {
-			int i=0;
-			
-			ButtonInfo[] array = buttonInfo;
-			int len = array.Length;
-			for (; i < len; i++) {
-				if(((ButtonInfo[])(array))[i].sprite != null && (Transform)hit.transform == ((ButtonInfo[])(array))[i].sprite.transform){
+			for (int i=0; i < buttonInfo.Length; i++) {
+				if(buttonInfo[i].sprite != null && hit.transform == buttonInfo[i].sprite.transform){
 					// The enum value's name is used as a method name on this component and is
 					// invoked with no delay; the default function takes priority over the
 					// credits-specific one.
-					if(!((ButtonInfo[])(array))[i].functionTypeDefault.ToString().Equals("NoneFunction")){
-						Invoke (((ButtonInfo[])(array))[i].functionTypeDefault.ToString(), 0);
-					}else if(!((ButtonInfo[])(array))[i].functionTypeGetCredits.ToString().Equals("NoneFunction")){
-						Invoke (((ButtonInfo[])(array))[i].functionTypeGetCredits.ToString(), 0);
+					if(!buttonInfo[i].functionTypeDefault.ToString().Equals("NoneFunction")){
+						Invoke (buttonInfo[i].functionTypeDefault.ToString(), 0);
+					}else if(!buttonInfo[i].functionTypeGetCredits.ToString().Equals("NoneFunction")){
+						Invoke (buttonInfo[i].functionTypeGetCredits.ToString(), 0);
 					}
 				}
 				
@@ -138,9 +134,7 @@ public class GetCredits : MonoBehaviour
 	/// </summary>
 	public virtual void  BackToMenu (){
 		// Leaving the scene is blocked while an ad is playing.
-		bool isShowing=Advertisement.isShowing;
-		
-		if(!isShowing){
+		if(!Advertisement.isShowing){
 			SceneManager.LoadScene("Menu");
 		}
 	}
@@ -160,17 +154,14 @@ public class GetCredits : MonoBehaviour
 		}else if(textDateTimeOnline != null){
 			string actualDateTimeOnline = textDateTimeOnline.text;
 			
-			//Tratamento da timeDeduction
-			string timeDeduction=string.Empty;
-			
 			// The settings checks below only show a message and do not stop the collection.
-			int hoursBetweenCollection = ((UserData2)scriptUserData.GetComponent(typeof(UserData2))).hoursBetweenCollection;
+			int hoursBetweenCollection = scriptUserData.GetComponent<UserData2>().hoursBetweenCollection;
 			
 			// LastCollection holds a DateTime.ToBinary value stored as text. If the key is
 			// missing, long.Parse throws here, outside the try block.
 			System.DateTime lastCollectionDate = System.DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("LastCollection")));
 			
-			if(((UserData2)scriptUserData.GetComponent(typeof(UserData2))).collectionAmount <= 0){
+			if(scriptUserData.GetComponent<UserData2>().collectionAmount <= 0){
 				MostrarMsg("Crédito diário não configurado corretamente UserData2");
 			}
 			
@@ -189,8 +180,7 @@ public class GetCredits : MonoBehaviour
 					System.DateTime ActualDateTime = System.DateTime.Parse(actualDateTimeOnline);
 					// Time is measured against the date text shown on screen, not the device
 					// clock.
-					System.TimeSpan timeDifference = (ActualDateTime - lastCollectionDate);
-					long temp;
+					System.TimeSpan timeDifference = ActualDateTime - lastCollectionDate;
 					
 					if(timeDifference.TotalHours < hoursBetweenCollection){
 						if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
@@ -198,19 +188,18 @@ public class GetCredits : MonoBehaviour
 						}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 							MostrarMsg("Daily coins already used! Remain: " + GetTimeStamp(hoursBetweenCollection, timeDifference));
 						}
-					}else if(((UserData2)scriptUserData.GetComponent(typeof(UserData2))).coins >= 5000){
+					}else if(scriptUserData.GetComponent<UserData2>().coins >= 5000){
 						if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
 							MostrarMsg("Crédito deve ser menor que 5000!");
 						}else if(PlayerPrefs.GetString("SelectedLanguage") == "US"){
 							MostrarMsg("Coins must be less than 5000!");
 						}
 					}else{
-						((UserData2)scriptUserData.GetComponent(typeof(UserData2))).AddCoins(((UserData2)scriptUserData.GetComponent(typeof(UserData2))).collectionAmount, true, 10000);
+						scriptUserData.GetComponent<UserData2>().AddCoins(scriptUserData.GetComponent<UserData2>().collectionAmount, true, 10000);
 						lastCollectionDate = ActualDateTime;
 						
 						// Stored in the same binary form that FromBinary reads above.
-						temp = lastCollectionDate.ToBinary();
-						PlayerPrefs.SetString("LastCollection", "" + temp);
+						PlayerPrefs.SetString("LastCollection", lastCollectionDate.ToBinary().ToString());
 					}
 				}catch(System.Exception){
 					if(PlayerPrefs.GetString("SelectedLanguage") == "BR"){
@@ -237,16 +226,16 @@ public class GetCredits : MonoBehaviour
 		if(AdsIsReady()){
 			// If auto spin is running, the first press only stops it; a second press is needed to
 			// show the ad.
-			if(((HalloweenSlots)GetComponent<HalloweenSlots>()) != null && ((HalloweenSlots)GetComponent<HalloweenSlots>()).autoSpin){
-				((HalloweenSlots)GetComponent<HalloweenSlots>()).autoSpin = false;
+			if(GetComponent<HalloweenSlots>() != null && GetComponent<HalloweenSlots>().autoSpin){
+				GetComponent<HalloweenSlots>().autoSpin = false;
 			}else{
 				var options = new ShowOptions
 				{
 					resultCallback = AdCallbackhandler
 				};
 				
-				if(((HalloweenSlots)GetComponent<HalloweenSlots>()) != null){
-					if(((HalloweenSlots)GetComponent<HalloweenSlots>()).PodeClicarTelaPrincipal())
+				if(GetComponent<HalloweenSlots>() != null){
+					if(GetComponent<HalloweenSlots>().PodeClicarTelaPrincipal())
 						Advertisement.Show(zoneAds, options);
 				}else{
 					Advertisement.Show(zoneAds, options);
@@ -261,8 +250,7 @@ public class GetCredits : MonoBehaviour
 	/// Verifica se pode exibir propaganda indicado pelo nome zoneAds
 	/// </summary>
 	public virtual bool  AdsIsReady (){
-		bool ready = (Advertisement.isSupported && Advertisement.isInitialized && Advertisement.IsReady (zoneAds));
-		return ready;
+		return Advertisement.isSupported && Advertisement.isInitialized && Advertisement.IsReady (zoneAds);
 	}
 	
 	//-------------------------------
@@ -273,9 +261,9 @@ public class GetCredits : MonoBehaviour
 	public virtual void  AdCallbackhandler (ShowResult result){
 		switch (result) {
 			case ShowResult.Finished:
-				((UserData2)scriptUserData.GetComponent(typeof(UserData2))).AddCoins(100, true, 100);
+				scriptUserData.GetComponent<UserData2>().AddCoins(100, true, 100);
 			
-				if(((HalloweenSlots)GetComponent<HalloweenSlots>()) != null) ((HalloweenSlots)GetComponent<HalloweenSlots>()).totalAfterPayment = ((HalloweenSlots)GetComponent<HalloweenSlots>()).totalAfterPayment+100;
+				if(GetComponent<HalloweenSlots>() != null) GetComponent<HalloweenSlots>().totalAfterPayment = GetComponent<HalloweenSlots>().totalAfterPayment+100;
 												
 				Debug.Log ("Ad Finished. Rewarding player...");
 				break;
@@ -304,7 +292,7 @@ public class GetCredits : MonoBehaviour
 		// anywhere else they are dropped.
 		if(Application.platform == RuntimePlatform.Android && 
 			GetComponent<Text>() != null){
-			((Text)GetComponent<Text>()).text = msg;
+			GetComponent<Text>().text = msg;
 		}
 	}
 	

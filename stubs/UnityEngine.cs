@@ -52,8 +52,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : Component => components.OfType<T>().FirstOrDefault();
 
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
-
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
 
 		/// <summary>Calls the method on each MonoBehaviour that has one, passing value where it takes a parameter.</summary>
@@ -71,8 +69,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 	}
