@@ -28,12 +28,12 @@ public class BonusDobraDeckTexture : MonoBehaviour
 	public virtual void  Update (){
 		// Runs every frame, so the face is rewritten whenever the Animator's "ganho" value
 		// changes; 0 shows the idle face, 2 a win, anything else a loss.
-		MeshFilter mf = ((MeshFilter)(this).GetComponent(typeof(MeshFilter)));
+		MeshFilter mf = GetComponent<MeshFilter>();
 		Mesh mesh = mf == null ? null : mf.mesh;
 		
 		// A built-in cube has 24 UV entries, four per face; other meshes are left untouched and
 		// only logged.
-		if (mesh == null || (mesh.uv).Length != 24) {
+		if (mesh == null || mesh.uv.Length != 24) {
 			Debug.Log("Script needs to be attached to built-in cube");
 		} else {
 			Vector2[] uvs = mesh.uv;

@@ -12,12 +12,12 @@ public class CubeTexture : MonoBehaviour
 	public virtual void  Start (){
 		// Accessing mf.mesh gives this object its own mesh instance, so other cubes sharing the
 		// asset keep their UVs.
-		MeshFilter mf = ((MeshFilter)(this).GetComponent(typeof(MeshFilter)));
+		MeshFilter mf = GetComponent<MeshFilter>();
 		Mesh mesh = mf == null ? null : mf.mesh;
 		
 		// The indices below assume the built-in cube's vertex order with 24 UVs; any other mesh is
 		// skipped.
-		if (mesh == null || (mesh.uv).Length != 24) {
+		if (mesh == null || mesh.uv.Length != 24) {
 			Debug.Log("Script needs to be attached to built-in cube");
 		} else {
 			// The texture is read as a 3x3 grid: the bottom row holds front, right and back, the
