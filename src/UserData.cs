@@ -38,8 +38,7 @@ public class UserData : MonoBehaviour
 
 	void Update()
 	{
-		double temp = 0;
-		temp = incrementMuliplier * Time.deltaTime / 1.5;
+		double temp = incrementMuliplier * Time.deltaTime / 1.5;
 		// The tiny addend keeps the counter advancing even when speed is 0. With speed 300 at 0.02
 		// s per frame, the step is 300*0.02/1.5 = 4 coins.
 		temp = temp + 0.000000001;

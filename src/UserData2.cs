@@ -85,7 +85,7 @@ public void Awake(){
 	vlrAcumulado1 = PlayerPrefs.GetFloat("VlrAcumulado1");
 	// Jackpot 1 gets 500 added when it loads below 500, so 120 becomes 620. Jackpots 2 and 3 load
 	// as stored.
-	if (vlrAcumulado1>=500){}else{vlrAcumulado1+=500;}
+	if (vlrAcumulado1 < 500) {vlrAcumulado1 += 500;}
 	
 	if (!PlayerPrefs.HasKey("VlrAcumulado2")){
 	    PlayerPrefs.SetFloat("VlrAcumulado2", 700);
@@ -121,9 +121,7 @@ public void Awake(){
 
 	if(lastCollection == 0){
  	
-		DateTime limpaTime = new DateTime();
-		DateTime handler2 = limpaTime;
-		lastCollection = handler2.ToBinary();
+		lastCollection = new DateTime().ToBinary();
 
  	    PlayerPrefs.SetString("LastCollection", lastCollection.ToString());
 	}
@@ -135,11 +133,10 @@ public void Awake(){
 
 public void Update () {
 
-double vlrDeltaTime;
     // The count-up speed is incrementMuliplier / 1.5 coins per second. With speed 300 that is 200
     // per second, about 3.3 per frame at 60 fps. The tiny addend keeps the step positive even when
     // the multiplier is 0.
-    vlrDeltaTime = incrementMuliplier * Time.deltaTime * 1/1.5f;
+    double vlrDeltaTime = incrementMuliplier * Time.deltaTime * 1/1.5f;
     vlrDeltaTime = vlrDeltaTime + 0.000000001;
 	if (fluxCoins < coins){
 		pagandoCoins = true;
